@@ -1,0 +1,8 @@
+namespace ZenreVex.Utilities.WordAddIn.Controls
+{
+    public enum TaskPaneControl
+    {
+        DocumentDefinition,
+        TextBlock
+    }
+}

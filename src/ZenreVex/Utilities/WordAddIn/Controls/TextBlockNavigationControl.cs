@@ -1,0 +1,252 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Windows.Forms;
+using ZenreVex.Utilities.WordAddIn.Datamodels;
+using ZenreVex.Utilities.WordAddIn.ExtensionMethods;
+using ZenreVex.Utilities.WordAddIn.Other;
+
+namespace ZenreVex.Utilities.WordAddIn.Controls
+{
+    public class TextBlockNavigationControl : UserControl
+    {
+        /* -------------------------------------------------------------
+        * Private Variables
+        * -------------------------------------------------------------*/
+
+        private readonly LastLoginData _lastLoginData;
+        private readonly WordAddinDependencies _dependencies;
+        private readonly SelectTextBlockPage _selectTextBlockPage;
+        private TextBlock CurrentTextBlock { get; set; }
+        private string CurrentTextBlockFilePath { get; set; }
+        private EditTextBlockPage _editTextBlockPage;
+
+        private Button buttonLogout;
+        private Button buttonSave;
+        private Button buttonBack;
+        private FlowLayoutPanel layoutContent;
+        private System.ComponentModel.IContainer components = null;
+
+        /* -------------------------------------------------------------
+        * Events
+        * -------------------------------------------------------------*/
+
+        public event LogoutHandler Logout;
+        public delegate void LogoutHandler(LastLoginData lastLoginData);
+
+        /* -------------------------------------------------------------
+        * Constructor
+        * -------------------------------------------------------------*/
+
+        public TextBlockNavigationControl(LastLoginData lastLoginData, WordAddinDependencies dependencies)
+        {
+            InitializeComponent();
+
+            _lastLoginData = lastLoginData;
+            _dependencies = dependencies;
+            _selectTextBlockPage = new SelectTextBlockPage(_lastLoginData, _dependencies);
+            _selectTextBlockPage.TextBlockSelected += OnTextBlockSelected;
+
+            layoutContent.Controls.Add(_selectTextBlockPage);
+            ToggleNavButtonVisibilities(false);
+
+            _dependencies.ThemeHandler.StyleUserControl(this);
+        }
+
+        /* -------------------------------------------------------------
+        * Private Methods
+        * -------------------------------------------------------------*/
+
+        private void OnLogoutClick(object sender, EventArgs e)
+        {
+            Logout?.Invoke(_lastLoginData);
+        }
+
+        private void OnBackClick(object sender, EventArgs e)
+        {
+            if (sender != buttonBack || _editTextBlockPage == null)
+                return;
+
+            try
+            {
+                this.Invoke(() => Enabled = false);
+
+                Globals.ThisAddIn.Application.Documents.Close();
+                ToggleNavButtonVisibilities(false);
+
+                layoutContent.Invoke(() =>
+                {
+                    layoutContent.Controls.Clear();
+                    layoutContent.Controls.Add(_selectTextBlockPage);
+                });
+
+                _editTextBlockPage = null;
+                CurrentTextBlock = null;
+                CurrentTextBlockFilePath = null;
+            }
+            finally
+            {
+                this.Invoke(() => Enabled = true);
+            }
+        }
+
+        private async void OnClickSave(object sender, EventArgs e)
+        {
+            if (sender != buttonSave || CurrentTextBlock == null || CurrentTextBlockFilePath == null
+                || string.IsNullOrWhiteSpace(CurrentTextBlockFilePath) || !File.Exists(CurrentTextBlockFilePath))
+                return;
+            
+            var confirmResult = MessageBox.Show("Soll der Textbaustein auf dem DataStorage aktualisiert werden?", "Aktualisieren", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (confirmResult != DialogResult.Yes)
+                return;
+
+            try
+            {
+                this.Invoke(() => Enabled = false);
+
+                Globals.ThisAddIn.Application.ActiveDocument.Save();
+
+                using (var fileStream = new FileStream(CurrentTextBlockFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    var content = new StreamContent(fileStream)
+                    {
+                        Headers =
+                        {
+                            ContentDisposition = new ContentDispositionHeaderValue("form-data")
+                            {
+                                Name = "uploadFile",
+                                FileName = Path.GetFileName(CurrentTextBlockFilePath)
+                            }
+                        }
+                    };
+                    var multipartContent = new MultipartFormDataContent();
+                    multipartContent.Add(content);
+
+                    var response = await _dependencies.HttpClient.PostAsync($"{_lastLoginData.Url}api/v1/documents/definitions/upload-text-block/{CurrentTextBlock.FileName}", multipartContent);
+                    if (response.IsSuccessStatusCode)
+                    {
+                        MessageBox.Show("Erfolgreich gespeichert", "Textbaustein gespeichert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+
+                    MessageBox.Show("Es ist ein Fehler beim Speichern des Textbausteins auf den DataStorage aufgetreten.\nBitte versuchen Sie es erneut.", "Speicherfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show($"Beim Speichern des Textbausteins ist folgender Fehler aufgetreten:\n\n{exception.Message}\n\nBitte versuchen Sie es erneut.", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.Invoke(() => Enabled = true);
+            }
+        }
+
+        private void OnTextBlockSelected(TextBlock selectedTextBlock, string saveFilePath)
+        {
+            try
+            {
+                this.Invoke(() => Enabled = false);
+                _editTextBlockPage = new EditTextBlockPage(selectedTextBlock, _lastLoginData, _dependencies);
+
+                Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
+                layoutContent.Invoke(() =>
+                {
+                    layoutContent.Controls.Clear();
+                    layoutContent.Controls.Add(_editTextBlockPage);
+                });
+
+                CurrentTextBlock = selectedTextBlock;
+                CurrentTextBlockFilePath = saveFilePath;
+                ToggleNavButtonVisibilities(true);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show($"Beim Laden des Textbausteins ist folgender Fehler aufgetreten:\n\n{exception.Message}", "Fehler beim Laden des Textbausteins", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.Invoke(() => Enabled = true);
+            }
+        }
+
+        private void ToggleNavButtonVisibilities(bool visibility)
+        {
+            buttonBack.Invoke(() => buttonBack.Visible = visibility);
+            buttonSave.Invoke(() => buttonSave.Visible = visibility);
+        }
+
+        /* -------------------------------------------------------------
+        * Designer
+        * -------------------------------------------------------------*/
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            buttonLogout = new Button();
+            buttonSave = new Button();
+            buttonBack = new Button();
+            layoutContent = new FlowLayoutPanel();
+            SuspendLayout();
+
+            buttonLogout.BackColor = SystemColors.ButtonHighlight;
+            buttonLogout.ForeColor = SystemColors.ActiveCaptionText;
+            buttonLogout.Location = new Point(289, 0);
+            buttonLogout.Name = "buttonLogout";
+            buttonLogout.Size = new Size(59, 23);
+            buttonLogout.TabIndex = 15;
+            buttonLogout.Text = "Logout";
+            buttonLogout.UseVisualStyleBackColor = false;
+            buttonLogout.Click += OnLogoutClick;
+
+            buttonSave.BackColor = Color.White;
+            buttonSave.ForeColor = SystemColors.ActiveCaptionText;
+            buttonSave.Location = new Point(105, 0);
+            buttonSave.Name = "buttonSave";
+            buttonSave.Size = new Size(133, 23);
+            buttonSave.TabIndex = 17;
+            buttonSave.Text = "Speichern";
+            buttonSave.UseVisualStyleBackColor = false;
+            buttonSave.Click += OnClickSave;
+
+            buttonBack.BackColor = Color.White;
+            buttonBack.ForeColor = SystemColors.ActiveCaptionText;
+            buttonBack.Location = new Point(0, 0);
+            buttonBack.Name = "buttonBack";
+            buttonBack.Size = new Size(99, 23);
+            buttonBack.TabIndex = 16;
+            buttonBack.Text = "Zurück";
+            buttonBack.UseVisualStyleBackColor = false;
+            buttonBack.Click += OnBackClick;
+
+            layoutContent.AutoSize = true;
+            layoutContent.Location = new Point(0, 40);
+            layoutContent.Name = "layoutContent";
+            layoutContent.Size = new Size(348, 50);
+            layoutContent.TabIndex = 18;
+            layoutContent.WrapContents = false;
+
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            AutoSize = true;
+            Controls.Add(layoutContent);
+            Controls.Add(buttonLogout);
+            Controls.Add(buttonSave);
+            Controls.Add(buttonBack);
+            Name = "NavigationControl";
+            Size = new Size(351, 93);
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZenreVex.Utilities.WordAddIn.Datamodels
+{
+    public enum DataSourceTypeEnum
+    {
+        Value,
+        Table,
+        List,
+        Condition
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZenreVex.Utilities.WordAddIn.Datamodels;
+
+public class TextBlock
+{
+    public string FileName { get; set; }
+}
