@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
-    [ComImport, Guid("0002096C-0000-0000-C000-000000000046"), TypeIdentifier, DefaultMember("Item")]
+    [ComImport, Guid("0002096C-0000-0000-C000-000000000046"), DefaultMember("Item")]
     public interface Documents : IEnumerable
     {
         [DispId(2)]

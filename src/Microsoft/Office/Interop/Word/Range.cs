@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word
 {
-    [ComImport, Guid("0002095E-0000-0000-C000-000000000046"), TypeIdentifier, DefaultMember("Text")]
+    [ComImport, Guid("0002095E-0000-0000-C000-000000000046"), DefaultMember("Text")]
     public interface Range
     {
         [DispId(0)]

@@ -47,7 +47,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
         /// </summary>
         private async void OnLoadPage(object sender, EventArgs e) {
             try {
-                this.Invoke(() => this.Enabled = false);
+                ControlExtensions.Invoke(this, () => this.Enabled = false);
 
                 HttpResponseMessage textBlockResponse = await this._dependencies.HttpClient.GetAsync(this._lastLoginData.Url + "api/v1/documents/definitions/text-blocks");
                 string textBlockJson = await textBlockResponse.Content.ReadAsStringAsync();
@@ -97,7 +97,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
                 );
             }
             finally {
-                this.Invoke(() => this.Enabled = true);
+                ControlExtensions.Invoke(this, () => this.Enabled = true);
             }
         }
     }

@@ -46,10 +46,10 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
         /// with api/v1/self. Without them, it gives the handler an empty container.
         /// </summary>
         public async Task InitializeLoginAsync(LastLoginData loginData, HttpClientHandler httpClientHandler) {
-            this.textBoxUrl.Invoke(() => this.textBoxUrl.Text = loginData.Url ?? "");
-            this.textBoxUsername.Invoke(() => this.textBoxUsername.Text = loginData.Username ?? "");
-            this.textBoxPassword.Invoke(() => this.textBoxPassword.Text = "");
-            this.checkBoxStayLoggedIn.Invoke(() => this.checkBoxStayLoggedIn.Checked = loginData.StayLoggedIn);
+            ControlExtensions.Invoke(this.textBoxUrl, () => this.textBoxUrl.Text = loginData.Url ?? "");
+            ControlExtensions.Invoke(this.textBoxUsername, () => this.textBoxUsername.Text = loginData.Username ?? "");
+            ControlExtensions.Invoke(this.textBoxPassword, () => this.textBoxPassword.Text = "");
+            ControlExtensions.Invoke(this.checkBoxStayLoggedIn, () => this.checkBoxStayLoggedIn.Checked = loginData.StayLoggedIn);
 
             if (loginData.StayLoggedIn && loginData.Cookie is Cookie savedCookie) {
                 // The cookie is rebuilt with an empty path and the host of the saved URL as its
@@ -101,7 +101,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
                 String.IsNullOrWhiteSpace(this.textBoxUsername.Text)   || 
                 String.IsNullOrWhiteSpace(this.textBoxUrl.Text);
 
-            this.buttonLogin.Invoke(() => this.buttonLogin.Enabled = !loginDisabled);
+            ControlExtensions.Invoke(this.buttonLogin, () => this.buttonLogin.Enabled = !loginDisabled);
         }
 
         private async void OnKeyUpLoginInformation(object sender, KeyEventArgs e) {
@@ -131,8 +131,8 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
             }
 
             try {
-                this.labelLoginError.Invoke(() => this.labelLoginError.Text = "");
-                this.Invoke(() => this.Enabled = false);
+                ControlExtensions.Invoke(this.labelLoginError, () => this.labelLoginError.Text = "");
+                ControlExtensions.Invoke(this, () => this.Enabled = false);
                 
                 LoginInformation loginInformation = new LoginInformation() {
                     Username = username,
@@ -172,16 +172,16 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
                     this.OnSuccessfulLogin?.Invoke(loginData);
                 }
                 else {
-                    this.labelLoginError.Invoke(() => this.labelLoginError.Text = "Login nicht möglich. Bitte überprüfen Sie die Daten.");
+                    ControlExtensions.Invoke(this.labelLoginError, () => this.labelLoginError.Text = "Login nicht möglich. Bitte überprüfen Sie die Daten.");
                 }
             }
             catch (Exception ex) {
                 // Network or parsing errors show their own message, while a rejected login shows
                 // the fixed text above.
-                this.labelLoginError.Invoke(() => this.labelLoginError.Text = ex.Message);
+                ControlExtensions.Invoke(this.labelLoginError, () => this.labelLoginError.Text = ex.Message);
             }
             finally {
-                this.Invoke(() => this.Enabled = true);
+                ControlExtensions.Invoke(this, () => this.Enabled = true);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			_documentDefinitions = _documentDefinitions.OrderBy(def => def.Name).ToList();
 
 			// set values for data bind
-			listBoxDocuments.Invoke(delegate (ListBox lb)
+			ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
 			{
 				lb.DisplayMember = nameof(DocumentDefinition.Name);
 				lb.Items.Clear();
@@ -57,7 +57,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 			try
 			{
-				this.Invoke(() => this.Enabled = false);
+				ControlExtensions.Invoke(this, () => this.Enabled = false);
 
 				// close all open Word documents
 				if (Globals.ThisAddIn.Application.Documents.Count > 0)
@@ -90,7 +90,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			}
 			finally
 			{
-				this.Invoke(() => this.Enabled = true);
+				ControlExtensions.Invoke(this, () => this.Enabled = true);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			var filter = filterBox.Text == _filterPlaceholder ? "" : filterBox.Text.ToLower();
 			var filteredDefinitions = !string.IsNullOrWhiteSpace(filter) ? _documentDefinitions.Where(def => def.Name.ToLower().Contains(filter)) : _documentDefinitions;
 
-			listBoxDocuments.Invoke((ListBox listBox) => {
+			ControlExtensions.Invoke(listBoxDocuments, (ListBox listBox) => {
 				listBox.Items.Clear();
 				listBox.Items.AddRange(filteredDefinitions.ToArray());
 			});
@@ -114,9 +114,9 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				return;
 
 			if (filterBox.Text == _filterPlaceholder)
-				filterBox.Invoke(() => filterBox.Text = "");
+				ControlExtensions.Invoke(filterBox, () => filterBox.Text = "");
 
-			filterBox.Invoke(() => filterBox.ForeColor = Color.Black);
+			ControlExtensions.Invoke(filterBox, () => filterBox.ForeColor = Color.Black);
 		}
 
 		private void OnLeaveFilterBox(object sender, EventArgs e)
@@ -125,7 +125,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				return;
 
 			if (string.IsNullOrWhiteSpace(filterBox.Text))
-				filterBox.Invoke(() => {
+				ControlExtensions.Invoke(filterBox, () => {
 					filterBox.Text = _filterPlaceholder;
 					filterBox.ForeColor = Color.Gray;
 				});

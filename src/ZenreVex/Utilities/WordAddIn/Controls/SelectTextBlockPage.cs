@@ -41,7 +41,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			textBlocks = textBlocks.OrderBy(def => def.FileName).ToList();
 
 			// set values for data bind
-			listBoxDocuments.Invoke(delegate (ListBox lb)
+			ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
 			{
 				lb.DisplayMember = nameof(TextBlock.FileName);
 				lb.Items.Clear();
@@ -57,7 +57,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 			try
 			{
-				this.Invoke(() => this.Enabled = false);
+				ControlExtensions.Invoke(this, () => this.Enabled = false);
 
 				// close all open Word documents
 				if (Globals.ThisAddIn.Application.Documents.Count > 0)
@@ -94,7 +94,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			}
 			finally
 			{
-				this.Invoke(() => this.Enabled = true);
+				ControlExtensions.Invoke(this, () => this.Enabled = true);
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			var filter = filterBox.Text == _filterPlaceholder ? "" : filterBox.Text.ToLower();
 			var filteredDefinitions = !string.IsNullOrWhiteSpace(filter) ? textBlocks.Where(def => def.FileName.ToLower().Contains(filter)) : textBlocks;
 
-			listBoxDocuments.Invoke((ListBox listBox) => {
+			ControlExtensions.Invoke(listBoxDocuments, (ListBox listBox) => {
 				listBox.Items.Clear();
 				listBox.Items.AddRange(filteredDefinitions.ToArray());
 			});
@@ -118,9 +118,9 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				return;
 
 			if (filterBox.Text == _filterPlaceholder)
-				filterBox.Invoke(() => filterBox.Text = "");
+				ControlExtensions.Invoke(filterBox, () => filterBox.Text = "");
 
-			filterBox.Invoke(() => filterBox.ForeColor = Color.Black);
+			ControlExtensions.Invoke(filterBox, () => filterBox.ForeColor = Color.Black);
 		}
 
 		private void OnLeaveFilterBox(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				return;
 
 			if (string.IsNullOrWhiteSpace(filterBox.Text))
-				filterBox.Invoke(() => {
+				ControlExtensions.Invoke(filterBox, () => {
 					filterBox.Text = _filterPlaceholder;
 					filterBox.ForeColor = Color.Gray;
 				});

@@ -45,13 +45,13 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 			if (VisibleControl == TaskPaneControl.DocumentDefinition)
 			{
-				documentDefinitionsNavigationControl?.Invoke(() => documentDefinitionsNavigationControl.Show());
-				textBlockNavigationControl?.Invoke(() => textBlockNavigationControl.Hide());
+				if (documentDefinitionsNavigationControl != null) ControlExtensions.Invoke(documentDefinitionsNavigationControl, () => documentDefinitionsNavigationControl.Show());
+				if (textBlockNavigationControl != null) ControlExtensions.Invoke(textBlockNavigationControl, () => textBlockNavigationControl.Hide());
 			}
 			else if(VisibleControl == TaskPaneControl.TextBlock)
 			{
-				documentDefinitionsNavigationControl?.Invoke(() => documentDefinitionsNavigationControl.Hide());
-				textBlockNavigationControl?.Invoke(() => textBlockNavigationControl.Show());
+				if (documentDefinitionsNavigationControl != null) ControlExtensions.Invoke(documentDefinitionsNavigationControl, () => documentDefinitionsNavigationControl.Hide());
+				if (textBlockNavigationControl != null) ControlExtensions.Invoke(textBlockNavigationControl, () => textBlockNavigationControl.Show());
 			}
 		}
 
@@ -77,17 +77,17 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 		{
 			SaveLastLoginData(loginData);
 
-			layoutContent.Invoke(() => layoutContent.Controls.Clear());
+			ControlExtensions.Invoke(layoutContent, () => layoutContent.Controls.Clear());
 
 			documentDefinitionsNavigationControl = new DocumentDefinitionNavigationControl(loginData, _dependencies);
 
 			// login/logout kontroll handling
 			documentDefinitionsNavigationControl.Logout += OnLogout;
-			layoutContent.Invoke(() => layoutContent.Controls.Add(documentDefinitionsNavigationControl));
+			ControlExtensions.Invoke(layoutContent, () => layoutContent.Controls.Add(documentDefinitionsNavigationControl));
 
 			textBlockNavigationControl = new TextBlockNavigationControl(loginData, _dependencies);
 			textBlockNavigationControl.Logout += OnLogout;
-			layoutContent.Invoke(() => layoutContent.Controls.Add(textBlockNavigationControl));
+			ControlExtensions.Invoke(layoutContent, () => layoutContent.Controls.Add(textBlockNavigationControl));
 
 			ShowHideControls(VisibleControl);
 		}
@@ -111,7 +111,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			// Token löschen durch neuen HttpClient
 			_dependencies.HttpClient = new HttpClient();
 
-			layoutContent.Invoke(() => {
+			ControlExtensions.Invoke(layoutContent, () => {
 				layoutContent.Controls.Clear();
 				layoutContent.Controls.Add(_loginPage);
 			});

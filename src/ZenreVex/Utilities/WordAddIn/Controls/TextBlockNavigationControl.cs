@@ -71,12 +71,12 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
             try
             {
-                this.Invoke(() => Enabled = false);
+                ControlExtensions.Invoke(this, () => Enabled = false);
 
                 Globals.ThisAddIn.Application.Documents.Close();
                 ToggleNavButtonVisibilities(false);
 
-                layoutContent.Invoke(() =>
+                ControlExtensions.Invoke(layoutContent, () =>
                 {
                     layoutContent.Controls.Clear();
                     layoutContent.Controls.Add(_selectTextBlockPage);
@@ -88,7 +88,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             }
             finally
             {
-                this.Invoke(() => Enabled = true);
+                ControlExtensions.Invoke(this, () => Enabled = true);
             }
         }
 
@@ -104,7 +104,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
             try
             {
-                this.Invoke(() => Enabled = false);
+                ControlExtensions.Invoke(this, () => Enabled = false);
 
                 Globals.ThisAddIn.Application.ActiveDocument.Save();
 
@@ -140,7 +140,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             }
             finally
             {
-                this.Invoke(() => Enabled = true);
+                ControlExtensions.Invoke(this, () => Enabled = true);
             }
         }
 
@@ -148,11 +148,11 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
         {
             try
             {
-                this.Invoke(() => Enabled = false);
+                ControlExtensions.Invoke(this, () => Enabled = false);
                 _editTextBlockPage = new EditTextBlockPage(selectedTextBlock, _lastLoginData, _dependencies);
 
                 Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
-                layoutContent.Invoke(() =>
+                ControlExtensions.Invoke(layoutContent, () =>
                 {
                     layoutContent.Controls.Clear();
                     layoutContent.Controls.Add(_editTextBlockPage);
@@ -168,14 +168,14 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             }
             finally
             {
-                this.Invoke(() => Enabled = true);
+                ControlExtensions.Invoke(this, () => Enabled = true);
             }
         }
 
         private void ToggleNavButtonVisibilities(bool visibility)
         {
-            buttonBack.Invoke(() => buttonBack.Visible = visibility);
-            buttonSave.Invoke(() => buttonSave.Visible = visibility);
+            ControlExtensions.Invoke(buttonBack, () => buttonBack.Visible = visibility);
+            ControlExtensions.Invoke(buttonSave, () => buttonSave.Visible = visibility);
         }
 
         /* -------------------------------------------------------------

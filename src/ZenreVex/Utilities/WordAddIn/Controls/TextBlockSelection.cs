@@ -59,10 +59,10 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
             if (filterBox.Text == _filterPlaceholder)
             {
-                filterBox.Invoke(() => filterBox.Text = "");
+                ControlExtensions.Invoke(filterBox, () => filterBox.Text = "");
             }
 
-            filterBox.Invoke(() => filterBox.ForeColor = System.Drawing.Color.Black);
+            ControlExtensions.Invoke(filterBox, () => filterBox.ForeColor = System.Drawing.Color.Black);
         }
 
         private void OnLeaveFilterBox(object sender, System.EventArgs e)
@@ -72,7 +72,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
             if (string.IsNullOrWhiteSpace(filterBox.Text))
             {
-                filterBox.Invoke(() =>
+                ControlExtensions.Invoke(filterBox, () =>
                 {
                     filterBox.Text = _filterPlaceholder;
                     filterBox.ForeColor = System.Drawing.Color.Gray;

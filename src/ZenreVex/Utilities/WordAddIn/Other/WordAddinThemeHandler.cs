@@ -82,17 +82,17 @@ namespace ZenreVex.Utilities.WordAddIn.Other
 
         public void StyleLabel(Label label)
         {
-            label.Invoke(() => { label.ForeColor = CurrentTheme.LabelForeColor ?? label.ForeColor; });
+            ControlExtensions.Invoke(label, () => { label.ForeColor = CurrentTheme.LabelForeColor ?? label.ForeColor; });
         }
 
         public void StyleCheckBox(CheckBox checkBox)
         {
-            checkBox.Invoke(() => { checkBox.ForeColor = CurrentTheme.LabelForeColor ?? checkBox.ForeColor; });
+            ControlExtensions.Invoke(checkBox, () => { checkBox.ForeColor = CurrentTheme.LabelForeColor ?? checkBox.ForeColor; });
         }
 
         public void StyleLinkLabel(LinkLabel linkLabel)
         {
-            linkLabel.Invoke(() =>
+            ControlExtensions.Invoke(linkLabel, () =>
             {
                 linkLabel.ForeColor = CurrentTheme.LabelForeColor ?? linkLabel.ForeColor;
                 linkLabel.LinkColor = CurrentTheme.LinkColor ?? linkLabel.LinkColor;

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.Word
+{
+    [ComImport, Guid("0002096B-0000-0000-C000-000000000046")]
+    public interface Document
+    {
+        [DispId(108), MethodImpl(MethodImplOptions.InternalCall)]
+        void Save();
+    }
+}
