@@ -9,4 +9,4 @@ dotnet stubs/DocumentServer/bin/Debug/net10.0/DocumentServer.dll "$port" &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 echo "Document server: http://127.0.0.1:$port/  user: anna  password: geheim"
-MONO_IOMAP=all mono stubs/Word/bin/Debug/net48/Word.exe
+mono stubs/Word/bin/Debug/net48/Word.exe

@@ -117,7 +117,8 @@ namespace WordAddIn.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            string testOutput = Path.GetDirectoryName(typeof(WordHost).Assembly.Location);
+            // Mono runs a shadow copy of the tests; CodeBase names where they were built.
+            string testOutput = Path.GetDirectoryName(new Uri(typeof(WordHost).Assembly.CodeBase).LocalPath);
             string configuration = Path.GetFileName(Path.GetDirectoryName(testOutput));
             string root = Path.GetFullPath(Path.Combine(testOutput, "..", "..", "..", "..", ".."));
             string server = Path.Combine(root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll");
