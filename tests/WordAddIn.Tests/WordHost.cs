@@ -4,12 +4,16 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using WordStandIn;
 using Xunit;
 using ZenreVex.Utilities.WordAddIn;
@@ -62,6 +66,26 @@ namespace WordAddIn.Tests
         public static T Ui<T>(Func<T> function) => (T)Window.Invoke(function);
 
         public static void Ui(Action action) => Window.Invoke(action);
+
+        /// <summary>Starts an action on the UI thread without waiting, for one that opens a dialog.</summary>
+        public static IAsyncResult Begin(Func<object> function) => Window.BeginInvoke(function);
+
+        /// <summary>The paragraphs of a .docx that the server serves at the given api/v1 path.</summary>
+        public static string[] ServerParagraphs(string path)
+        {
+            var handler = new HttpClientHandler();
+            using (var client = new HttpClient(handler))
+            {
+                client.PostAsync(ServerUrl + "/authenticate/login-api",
+                    new StringContent("{\"username\":\"anna\",\"password\":\"geheim\"}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+                using (var archive = new ZipArchive(client.GetStreamAsync(ServerUrl + "/api/v1/" + path).Result))
+                using (var stream = archive.GetEntry("word/document.xml").Open())
+                {
+                    XNamespace w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+                    return XDocument.Load(stream).Descendants(w + "p").Select(p => string.Concat(p.Descendants(w + "t").Select(t => t.Value))).ToArray();
+                }
+            }
+        }
 
         /// <summary>Creates a control on the UI thread and shows it in a form of its own.</summary>
         public static T Show<T>(Func<T> create) where T : Control => Ui(() =>
