@@ -1,8 +1,11 @@
 // Stand-in for the document server the add-in signs in to: users, sessions, document templates with
 // their data sources, and text blocks, served from a working copy of seed/ that is made at each start.
+// Sessions are ASP.NET Core's cookie tickets, so that a saved session outlives a restart of the server.
 // Usage: DocumentServer <port> [working folder]
-using System.Collections.Concurrent;
 using System.Net;
+using System.Security.Claims;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authentication.Cookies;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -19,13 +22,19 @@ string textBlocks = Path.Combine(dataPath, "text-blocks");
 var builder = WebApplication.CreateBuilder();
 builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
 builder.Logging.ClearProviders();
+builder.Services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationScheme)
+    .AddCookie(options => options.Cookie.Name = SessionCookie);
 var app = builder.Build();
-var sessions = new ConcurrentDictionary<string, string>();
 
 app.Use(async (context, next) =>
 {
     // The add-in joins its base URL, which ends with a slash, and "/admin/..." into a double slash.
     context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value, "/{2,}", "/"));
+    await next();
+});
+app.UseAuthentication();
+app.Use(async (context, next) =>
+{
     if (context.Request.Path.StartsWithSegments("/api/v1") && UserOf(context) == null)
     {
         context.Response.StatusCode = StatusCodes.Status401Unauthorized;
@@ -45,9 +54,7 @@ app.MapPost("/authenticate/login-api", async (HttpContext context) =>
     {
         return Results.Unauthorized();
     }
-    string session = Guid.NewGuid().ToString("N");
-    sessions[session] = username;
-    context.Response.Cookies.Append(SessionCookie, session, new CookieOptions { HttpOnly = true, Path = "/" });
+    await context.SignInAsync(new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, username) }, "password")));
     return Results.Ok();
 });
 
@@ -99,8 +106,7 @@ app.MapGet("/admin/document-definitions/{id:long}", (long id) =>
 
 app.Run();
 
-string UserOf(HttpContext context) =>
-    context.Request.Cookies.TryGetValue(SessionCookie, out var session) && sessions.TryGetValue(session, out var user) ? user : null;
+string UserOf(HttpContext context) => context.User.Identity?.IsAuthenticated == true ? context.User.Identity.Name : null;
 
 JsonNode ReadJson(string name) => JsonNode.Parse(File.ReadAllText(Path.Combine(dataPath, name)));
 
