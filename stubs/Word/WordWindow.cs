@@ -27,9 +27,6 @@ namespace WordStandIn
         public WordWindow(Type addInType)
         {
             Text = "Word";
-            // Windows draws caption text black, which the add-in's pages take as their text colour; Mono's theme has it white.
-            typeof(Color).Assembly.GetType("System.Drawing.KnownColors")?.GetMethod("Update")
-                ?.Invoke(null, new object[] { (int)KnownColor.ActiveCaptionText, Color.Black.ToArgb() });
             Size = new Size(1350, 950);
             Application = new WordApplication(this);
             DocumentArea.DragOver += (sender, e) => e.Effect = e.Data.GetDataPresent(DataFormats.Text) ? DragDropEffects.Copy : DragDropEffects.None;
