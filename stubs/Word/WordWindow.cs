@@ -89,9 +89,10 @@ namespace WordStandIn
             var text = (string)e.Data.GetData(DataFormats.Text);
             var point = DocumentArea.PointToClient(new Point(e.X, e.Y));
             int index = DocumentArea.GetCharIndexFromPosition(point);
-            if (index == DocumentArea.TextLength - 1 && point.X > DocumentArea.GetPositionFromCharIndex(index).X)
+            Point last = DocumentArea.GetPositionFromCharIndex(Math.Max(0, DocumentArea.TextLength - 1));
+            if (point.Y > last.Y + DocumentArea.Font.Height || (index == DocumentArea.TextLength - 1 && point.X > last.X))
             {
-                index++;
+                index = DocumentArea.TextLength;
             }
             DocumentArea.Select(index, 0);
             DocumentArea.SelectedText = text;
