@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using Xunit;
 using ZenreVex.Utilities.WordAddIn.Controls;
 using ZenreVex.Utilities.WordAddIn.Datamodels;
-using ZenreVex.Utilities.WordAddIn.Helpers;
 using ZenreVex.Utilities.WordAddIn.Other;
 using static WordAddIn.Tests.WordHost;
 

@@ -31,19 +31,30 @@ namespace WordAddIn.Tests
             UseDataFolder();
             var ready = new ManualResetEventSlim();
             WordWindow window = null;
+            Exception failure = null;
             // The UI thread must not touch this class's statics while this constructor waits for it.
             var thread = new Thread(() =>
             {
-                window = new WordWindow(typeof(ThisAddIn));
-                window.Show();
+                try
+                {
+                    window = new WordWindow(typeof(ThisAddIn));
+                    window.Show();
+                }
+                catch (Exception exception)
+                {
+                    failure = exception;
+                }
                 ready.Set();
-                Application.Run(window);
+                if (failure == null)
+                {
+                    Application.Run(window);
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
             ready.Wait();
-            Window = window;
+            Window = window ?? throw new InvalidOperationException("Word did not start with the add-in", failure);
         }
 
         /// <summary>Starts Word with the add-in, once.</summary>
