@@ -158,7 +158,7 @@ namespace WordAddIn.Tests
             string root = Path.GetFullPath(Path.Combine(testOutput, "..", "..", "..", "..", ".."));
             string server = Path.Combine(root, "stubs", "DocumentServer", "bin", configuration, "net10.0", "DocumentServer.dll");
             var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {port}") { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => process.Kill();
 
             var watch = Stopwatch.StartNew();
             while (true)
