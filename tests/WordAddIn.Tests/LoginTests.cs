@@ -37,7 +37,8 @@ namespace WordAddIn.Tests
         internal static TaskPane SignedIn(bool stay = false)
         {
             var taskPane = Show(() => new TaskPane());
-            Ui(() => Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim", stay), "buttonLogin").PerformClick());
+            var button = Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim", stay), "buttonLogin");
+            Ui(() => button.PerformClick());
             WaitFor(() => Content(taskPane) is DocumentDefinitionNavigationControl, "the template list after sign-in");
             return taskPane;
         }
@@ -100,7 +101,8 @@ namespace WordAddIn.Tests
             var settings = Settings();
             Assert.Equal((ServerUrl + "/", "anna", null), (settings.Url, settings.Username, settings.Cookie));
 
-            Ui(() => Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim"), "buttonLogin").PerformClick());
+            var button = Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim"), "buttonLogin");
+            Ui(() => button.PerformClick());
             WaitFor(() => Content(taskPane) is DocumentDefinitionNavigationControl, "the template list after signing in again");
         }
     }
