@@ -115,9 +115,13 @@ namespace WordAddIn.Tests
             }
             try
             {
-                var themeHandler = new WordAddinThemeHandler();
-                var page = new EditDocumentDefinitionPage(new DocumentDefinition { Name = "Vorlage" }, new LastLoginData(), new WordAddinDependencies(themeHandler, null));
-                return (themeHandler.AddinBackgroundColor, Get<Label>(page, "labelDocumentTitle").ForeColor, Get<LinkLabel>(page, "linkLabelDocumentDefinition").LinkColor);
+                // Controls are made on the UI thread: under Mono the first control made sets the thread every await resumes on.
+                return Ui(() =>
+                {
+                    var themeHandler = new WordAddinThemeHandler();
+                    var page = new EditDocumentDefinitionPage(new DocumentDefinition { Name = "Vorlage" }, new LastLoginData(), new WordAddinDependencies(themeHandler, null));
+                    return (themeHandler.AddinBackgroundColor, Get<Label>(page, "labelDocumentTitle").ForeColor, Get<LinkLabel>(page, "linkLabelDocumentDefinition").LinkColor);
+                });
             }
             finally
             {
