@@ -95,8 +95,7 @@ namespace WordStandIn
                 index = DocumentArea.TextLength;
             }
             DocumentArea.Select(index, 0);
-            DocumentArea.SelectedText = text;
-            DocumentArea.Select(index, text.Length);
+            Application.Text = text;
             DocumentArea.Focus();
         }
     }
