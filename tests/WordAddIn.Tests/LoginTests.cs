@@ -34,9 +34,10 @@ namespace WordAddIn.Tests
             return page;
         }
 
-        internal static TaskPane SignedIn(bool stay = false)
+        /// <summary>Signs anna in on the given task pane, or on a new one.</summary>
+        internal static TaskPane SignedIn(bool stay = false, TaskPane taskPane = null)
         {
-            var taskPane = Show(() => new TaskPane());
+            taskPane ??= Show(() => new TaskPane());
             var button = Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim", stay), "buttonLogin");
             Ui(() => button.PerformClick());
             WaitFor(() => Content(taskPane) is DocumentDefinitionNavigationControl, "the template list after sign-in");
@@ -101,9 +102,7 @@ namespace WordAddIn.Tests
             var settings = Settings();
             Assert.Equal((ServerUrl + "/", "anna", null), (settings.Url, settings.Username, settings.Cookie));
 
-            var button = Get<Button>(Fill(taskPane, ServerUrl, "anna", "geheim"), "buttonLogin");
-            Ui(() => button.PerformClick());
-            WaitFor(() => Content(taskPane) is DocumentDefinitionNavigationControl, "the template list after signing in again");
+            SignedIn(taskPane: taskPane);
         }
     }
 }

@@ -24,6 +24,10 @@ namespace WordAddIn.Tests
             }));
         }
 
+        /// <summary>The names that a data-source selection lists.</summary>
+        internal static string[] Names(Control selection) =>
+            Ui(() => Get<ListView>(selection, "dataSourceListView").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+
         private DataSourceViewModel Item(string name) => Ui(() => Get<ListView>(_selection, "dataSourceListView").Items
             .Cast<ListViewItem>().Single(item => item.Text == name).Tag as DataSourceViewModel);
 
@@ -64,8 +68,7 @@ namespace WordAddIn.Tests
             Assert.Equal("./ModulDaten/Bauantrag/Gebuehren/Kosten", module.First(vm => vm.DataSourceType == DataSourceTypeEnum.Table).Path);
             Assert.Null(DataSourcesHelper.GetTypeOfDataSource(new DocumentDefinitionDataSource { Module = "Core", Type = "Wetterdaten", Name = "Wetter" }));
 
-            var names = Ui(() => Get<ListView>(_selection, "dataSourceListView").Items.Cast<ListViewItem>().Select(item => item.Text).ToList());
-            Assert.DoesNotContain(names, name => name.StartsWith("Wetter."));
+            Assert.DoesNotContain(Names(_selection), name => name.StartsWith("Wetter."));
             Assert.Equal((DataSourceTypeEnum.Condition, typeof(bool)),
                 (Item("Antragsteller.Person? (Wahrheitswert)").DataSourceType, Item("Antragsteller.Person? (Wahrheitswert)").Type));
         }
@@ -104,7 +107,7 @@ namespace WordAddIn.Tests
             var filter = Get<TextBox>(_selection, "filterBox");
             Ui(() => filter.Text = "WAHRHEITSWERT");
             Assert.Equal(new[] { "Antragsteller.Organisation? (Wahrheitswert)", "Antragsteller.Person? (Wahrheitswert)" },
-                Ui(() => Get<ListView>(_selection, "dataSourceListView").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));
+                Names(_selection));
         }
     }
 }

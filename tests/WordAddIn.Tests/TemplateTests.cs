@@ -71,8 +71,8 @@ namespace WordAddIn.Tests
             Assert.True(Ui(() => Get<Button>(_navigation, "buttonSave").Visible && Get<Button>(_navigation, "buttonBack").Visible));
 
             var selections = Ui(() => Get<FlowLayoutPanel>(page, "layoutSelectionsContent").Controls.Cast<Control>().ToArray());
-            var dataSources = Ui(() => Get<ListView>(selections[0], "dataSourceListView").Items.Cast<ListViewItem>().Select(item => item.Text).ToList());
-            Assert.Equal(dataSources.OrderBy(name => name).ToList(), dataSources);
+            var dataSources = PlaceholderTests.Names(selections[0]);
+            Assert.Equal(dataSources.OrderBy(name => name), dataSources);
             Assert.Contains("Antragsteller.Person? (Wahrheitswert)", dataSources);
             Assert.Contains("Beteiligung.Beteiligungen (Tabelle)", dataSources);
             Assert.Contains("Gebuehren.Kosten: Titel", dataSources);

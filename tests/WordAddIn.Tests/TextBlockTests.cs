@@ -68,7 +68,7 @@ namespace WordAddIn.Tests
             Assert.Equal("Stadtverwaltung Musterstadt", Ui(() => Window.DocumentArea.Lines[0]));
             Assert.Equal("Briefkopf.docx", Ui(() => Get<Label>(page, "labelTextBlockTitle").Text));
             var selections = Ui(() => Get<FlowLayoutPanel>(page, "layoutSelectionsContent").Controls.Cast<Control>().ToArray());
-            var dataSources = Ui(() => Get<ListView>(selections[0], "dataSourceListView").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+            var dataSources = PlaceholderTests.Names(selections[0]);
             Assert.Contains("Akteur.Person? (Wahrheitswert)", dataSources);
             Assert.Contains("Benutzer.Nachname", dataSources);
             Assert.Equal(3, Ui(() => Get<ListBox>(selections[1], "textBlockListBox").Items.Count));
