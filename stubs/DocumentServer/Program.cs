@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 
 const string SessionCookie = "session";
 const string DocxType = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
@@ -26,12 +25,6 @@ builder.Services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationSc
     .AddCookie(options => options.Cookie.Name = SessionCookie);
 var app = builder.Build();
 
-app.Use(async (context, next) =>
-{
-    // The add-in joins its base URL, which ends with a slash, and "/admin/..." into a double slash.
-    context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value, "/{2,}", "/"));
-    await next();
-});
 app.UseAuthentication();
 app.Use(async (context, next) =>
 {

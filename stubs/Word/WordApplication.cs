@@ -63,6 +63,17 @@ namespace WordStandIn
             Show(null);
         }
 
+        /// <summary>Closes one document; the document area shows the last one left if it showed this one.</summary>
+        internal void Close(WordDocument document)
+        {
+            bool shown = IsActive(document);
+            _documents.Remove(document);
+            if (shown)
+            {
+                Show(_documents.LastOrDefault());
+            }
+        }
+
         public IEnumerator GetEnumerator() => _documents.GetEnumerator();
 
         internal bool IsActive(WordDocument document) => _documents.LastOrDefault() == document;
@@ -123,5 +134,7 @@ namespace WordStandIn
                 }
             }
         }
+
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => _application.Close(this);
     }
 }

@@ -56,11 +56,26 @@ namespace WordAddIn.Tests
             Assert.Equal(3, Names().Length);
             Ui(() => Call(_list, "OnLeaveFilterBox", filter, EventArgs.Empty));
             Assert.Equal(("Filtern...", System.Drawing.Color.Gray), Ui(() => (filter.Text, filter.ForeColor)));
+
+            Get<WordAddinDependencies>(_navigation, "_dependencies").HttpClient = new HttpClient();
+            Begin(() => Call(_list, "OnLoadPage", _list, EventArgs.Empty));
+            Assert.Contains("Beim Laden der Dokumentenvorlagen ist folgender Fehler aufgetreten", Answer(DialogResult.OK));
         }
 
         [Fact]
         public void Opening_a_template_downloads_it_opens_it_in_Word_and_shows_its_data_sources_and_text_blocks()
         {
+            var missing = new DocumentDefinition { Id = 99, Name = "Fehlt" };
+            Begin(() =>
+            {
+                var listBox = Get<ListBox>(_list, "listBoxDocuments");
+                listBox.SelectedIndex = listBox.Items.Add(missing);
+                return Call(_list, "OnDoubleClickDocumentDefinitionList", listBox, EventArgs.Empty);
+            });
+            Assert.Contains("Bei der Anfrage des Inhalts der ausgewählten Dokumentenvorlage", Answer(DialogResult.OK));
+            Assert.False(Directory.Exists(Path.Combine(_dataFolder, "DocumentTemplates", "99")));
+            Assert.Same(_list, Page());
+
             var page = Open("Gebührenbescheid");
 
             string file = Assert.Single(Directory.GetFiles(Path.Combine(_dataFolder, "DocumentTemplates", "1")));
@@ -107,8 +122,12 @@ namespace WordAddIn.Tests
         public void Back_closes_the_document_and_shows_the_list()
         {
             Open("Anhörungsschreiben");
+            string other = Path.Combine(_dataFolder, "other.docx");
+            File.Copy(Directory.GetFiles(Path.Combine(_dataFolder, "DocumentTemplates", "2")).Single(), other);
+            Ui(() => Window.Application.Documents.Open(other));
             Ui(() => Get<Button>(_navigation, "buttonBack").PerformClick());
-            Assert.Equal(0, Window.Application.Documents.Count);
+            Assert.Equal(new[] { other }, Ui(() => Window.Application.Documents.Cast<WordStandIn.WordDocument>().Select(d => d.FullName).ToArray()));
+            Ui(() => Window.Application.Documents.Close());
             Assert.Same(_list, Page());
             Assert.False(Ui(() => Get<Button>(_navigation, "buttonSave").Visible));
         }

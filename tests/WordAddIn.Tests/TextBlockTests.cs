@@ -57,6 +57,10 @@ namespace WordAddIn.Tests
             Ui(() => filter.Text = "");
             Ui(() => Call(_list, "OnLeaveFilterBox", filter, EventArgs.Empty));
             Assert.Equal(("Filtern...", 3), Ui(() => (filter.Text, ListBox.Items.Count)));
+
+            Get<WordAddinDependencies>(_navigation, "_dependencies").HttpClient = new System.Net.Http.HttpClient();
+            Begin(() => Call(_list, "OnLoadPage", _list, EventArgs.Empty));
+            Assert.Contains("Beim Laden der Textbausteine ist folgender Fehler aufgetreten", Answer(DialogResult.OK));
         }
 
         [Fact]
@@ -80,6 +84,12 @@ namespace WordAddIn.Tests
             Assert.Contains("Ungültiger Dateiname des Textbausteins: ../x.docx", Answer(DialogResult.OK));
             Assert.False(File.Exists(Path.Combine(_dataFolder, "x.docx")) || Directory.Exists(Path.Combine(_dataFolder, "x.docx")));
             Assert.Same(_list, Page());
+
+            var missing = new TextBlock { FileName = "Fehlt.docx" };
+            Ui(() => ListBox.Items.Add(missing));
+            DoubleClick(missing);
+            Assert.Contains("Bei der Anfrage des Inhalts des ausgewählten Textbausteins", Answer(DialogResult.OK));
+            Assert.False(Directory.Exists(Path.Combine(_dataFolder, "textblocks", "Fehlt.docx")));
         }
 
         [Fact]
@@ -93,8 +103,12 @@ namespace WordAddIn.Tests
             Assert.Equal(new[] { "Mit freundlichen Grüßen", "<# <ZenreVexIncludeFile Filename=\"Briefkopf.docx\" /> #>" },
                 ServerParagraphs("documents/definitions/download-text-block/Grussformel.docx"));
 
+            string other = Path.Combine(_dataFolder, "other.docx");
+            File.Copy(Directory.GetFiles(Path.Combine(_dataFolder, "textblocks", "Grussformel.docx")).Single(), other);
+            Ui(() => Window.Application.Documents.Open(other));
             Ui(() => Call(_navigation, "OnBackClick", Get<Button>(_navigation, "buttonBack"), EventArgs.Empty));
-            Assert.Equal(0, Window.Application.Documents.Count);
+            Assert.Equal(1, Window.Application.Documents.Count);
+            Ui(() => Window.Application.Documents.Close());
             Assert.Same(_list, Page());
         }
     }

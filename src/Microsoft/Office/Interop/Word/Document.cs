@@ -8,5 +8,8 @@ namespace Microsoft.Office.Interop.Word
     {
         [DispId(108), MethodImpl(MethodImplOptions.InternalCall)]
         void Save();
+
+        [DispId(1105), MethodImpl(MethodImplOptions.InternalCall)]
+        void Close([In, Optional, MarshalAs(UnmanagedType.Struct)] ref object SaveChanges, [In, Optional, MarshalAs(UnmanagedType.Struct)] ref object OriginalFormat, [In, Optional, MarshalAs(UnmanagedType.Struct)] ref object RouteDocument);
     }
 }

@@ -176,7 +176,7 @@ public partial class DataSourceSelection : UserControl
         {
             if (dataSource.Type == typeof(bool))
             {
-                var conditonalBoolControl = new ConditionalBoolControl();
+                using var conditonalBoolControl = new ConditionalBoolControl();
 
                 conditonalBoolControl.StartPosition = FormStartPosition.CenterScreen;
                 DialogResult result = conditonalBoolControl.ShowDialog();

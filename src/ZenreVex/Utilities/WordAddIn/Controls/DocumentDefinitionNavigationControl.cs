@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ZenreVex.Utilities.WordAddIn.Datamodels;
 using ZenreVex.Utilities.WordAddIn.ExtensionMethods;
 using ZenreVex.Utilities.WordAddIn.Other;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace ZenreVex.Utilities.WordAddIn.Controls
 {
@@ -20,6 +21,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
         private readonly SelectDocumentDefinitionPage _selectDocumentDefinitionPage;
         private DocumentDefinition CurrentDocumentDefinition { get; set; }
         private string CurrentDocumentDefinitionFilePath { get; set; }
+        private Word.Document CurrentDocument { get; set; }
         private EditDocumentDefinitionPage _editDocumentDefinitionPage;
 
         private Button buttonLogout;
@@ -73,7 +75,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             {
                 ControlExtensions.Invoke(this, () => Enabled = false);
 
-                Globals.ThisAddIn.Application.Documents.Close();
+                CurrentDocument.Close();
                 ToggleNavButtonVisibilities(false);
 
                 ControlExtensions.Invoke(layoutContent, () =>
@@ -82,7 +84,9 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                     layoutContent.Controls.Add(_selectDocumentDefinitionPage);
                 });
 
+                _editDocumentDefinitionPage.Dispose();
                 _editDocumentDefinitionPage = null;
+                CurrentDocument = null;
                 CurrentDocumentDefinition = null;
                 CurrentDocumentDefinitionFilePath = null;
             }
@@ -105,7 +109,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             {
                 ControlExtensions.Invoke(this, () => Enabled = false);
 
-                Globals.ThisAddIn.Application.ActiveDocument.Save();
+                CurrentDocument.Save();
 
                 using (var fileStream = new FileStream(CurrentDocumentDefinitionFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
@@ -120,10 +124,10 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                             }
                         }
                     };
-                    var multipartContent = new MultipartFormDataContent();
+                    using var multipartContent = new MultipartFormDataContent();
                     multipartContent.Add(content);
 
-                    var response = await _dependencies.HttpClient.PostAsync($"{_lastLoginData.Url}api/v1/documents/definitions/{CurrentDocumentDefinition.Id}/upload-template", multipartContent);
+                    using var response = await _dependencies.HttpClient.PostAsync($"{_lastLoginData.Url}api/v1/documents/definitions/{CurrentDocumentDefinition.Id}/upload-template", multipartContent);
                     if (response.IsSuccessStatusCode)
                     {
                         MessageBox.Show("Erfolgreich gespeichert", "Dokumentenvorlage gespeichert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -150,7 +154,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                 ControlExtensions.Invoke(this, () => Enabled = false);
                 _editDocumentDefinitionPage = new EditDocumentDefinitionPage(selectedDocumentDefinition, _lastLoginData, _dependencies);
 
-                Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
+                CurrentDocument = Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
 
                 ControlExtensions.Invoke(layoutContent, () =>
                 {

@@ -95,7 +95,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
         /// </summary>
         private void OnAddDataSourcesLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             if (sender == this.linkLabelDocumentDefinition) {
-                Process.Start(String.Format("{0}/admin/document-definitions/{1}", this._lastLoginData.Url, this.DocumentDefinition.Id));
+                Process.Start(String.Format("{0}admin/document-definitions/{1}", this._lastLoginData.Url, this.DocumentDefinition.Id));
             }
         }
     }

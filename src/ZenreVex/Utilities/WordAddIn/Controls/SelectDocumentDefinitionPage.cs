@@ -34,19 +34,27 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 		private async void OnLoadPage(object sender, EventArgs e)
 		{
-			var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url + "api/v1/documents/definitions?includeDataSources=true");
-			var content = await response.Content.ReadAsStringAsync();
-
-			_documentDefinitions = JsonSerializer.Deserialize<List<DocumentDefinition>>(content, JsonHelper.ApiSerializerOptions);
-			_documentDefinitions = _documentDefinitions.OrderBy(def => def.Name).ToList();
-
-			// set values for data bind
-			ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
+			try
 			{
-				lb.DisplayMember = nameof(DocumentDefinition.Name);
-				lb.Items.Clear();
-				lb.Items.AddRange(_documentDefinitions.ToArray());
-			});
+				var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url + "api/v1/documents/definitions?includeDataSources=true");
+				response.EnsureSuccessStatusCode();
+				var content = await response.Content.ReadAsStringAsync();
+
+				_documentDefinitions = JsonSerializer.Deserialize<List<DocumentDefinition>>(content, JsonHelper.ApiSerializerOptions);
+				_documentDefinitions = _documentDefinitions.OrderBy(def => def.Name).ToList();
+
+				// set values for data bind
+				ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
+				{
+					lb.DisplayMember = nameof(DocumentDefinition.Name);
+					lb.Items.Clear();
+					lb.Items.AddRange(_documentDefinitions.ToArray());
+				});
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Beim Laden der Dokumentenvorlagen ist folgender Fehler aufgetreten:\n\n" + ex.Message, "Fehler bei Datenanfrage", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private async void OnDoubleClickDocumentDefinitionList(object sender, EventArgs e)
@@ -63,7 +71,8 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				if (Globals.ThisAddIn.Application.Documents.Count > 0)
 					Globals.ThisAddIn.Application.Documents.Close();
 
-				var response = await _dependencies.HttpClient.GetAsync($"{_lastLoginData.Url}api/v1/documents/definitions/{selectedDefinition.Id}/download-template");
+				using var response = await _dependencies.HttpClient.GetAsync($"{_lastLoginData.Url}api/v1/documents/definitions/{selectedDefinition.Id}/download-template");
+				response.EnsureSuccessStatusCode();
 
 				string directoryPath = Path.Combine(Environment.GetFolderPath(
 						Environment.SpecialFolder.LocalApplicationData),
@@ -76,7 +85,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				Directory.CreateDirectory(directoryPath);
 				var filePath = Path.Combine(directoryPath, Path.GetRandomFileName() + ".docx");
 
-				var contentStream = response.Content.ReadAsStreamAsync().Result;
+				using var contentStream = response.Content.ReadAsStreamAsync().Result;
 				using (FileStream fileStream = new FileStream(filePath, FileMode.CreateNew, FileAccess.Write))
 				{
 					await contentStream.CopyToAsync(fileStream);

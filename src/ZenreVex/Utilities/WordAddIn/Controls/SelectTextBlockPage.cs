@@ -34,19 +34,27 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 		private async void OnLoadPage(object sender, EventArgs e)
 		{
-			var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url + "api/v1/documents/definitions/text-blocks");
-			var content = await response.Content.ReadAsStringAsync();
-
-			textBlocks = JsonSerializer.Deserialize<List<TextBlock>>(content, JsonHelper.ApiSerializerOptions);
-			textBlocks = textBlocks.OrderBy(def => def.FileName).ToList();
-
-			// set values for data bind
-			ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
+			try
 			{
-				lb.DisplayMember = nameof(TextBlock.FileName);
-				lb.Items.Clear();
-				lb.Items.AddRange(textBlocks.ToArray());
-			});
+				var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url + "api/v1/documents/definitions/text-blocks");
+				response.EnsureSuccessStatusCode();
+				var content = await response.Content.ReadAsStringAsync();
+
+				textBlocks = JsonSerializer.Deserialize<List<TextBlock>>(content, JsonHelper.ApiSerializerOptions);
+				textBlocks = textBlocks.OrderBy(def => def.FileName).ToList();
+
+				// set values for data bind
+				ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
+				{
+					lb.DisplayMember = nameof(TextBlock.FileName);
+					lb.Items.Clear();
+					lb.Items.AddRange(textBlocks.ToArray());
+				});
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Beim Laden der Textbausteine ist folgender Fehler aufgetreten:\n\n" + ex.Message, "Fehler bei Datenanfrage", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private async void OnDoubleClickTextBlockList(object sender, EventArgs e)
@@ -63,7 +71,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				if (Globals.ThisAddIn.Application.Documents.Count > 0)
 					Globals.ThisAddIn.Application.Documents.Close();
 
-				var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url +  "api/v1/documents/definitions/download-text-block/" + selectedTextBlock.FileName);
+				using var response = await _dependencies.HttpClient.GetAsync(_lastLoginData.Url +  "api/v1/documents/definitions/download-text-block/" + selectedTextBlock.FileName);
 
 				string baseDirectoryPath = Path.GetFullPath(Path.Combine(Environment.GetFolderPath(
 						Environment.SpecialFolder.LocalApplicationData),
@@ -77,10 +85,11 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				if (!directoryPath.StartsWith(baseDirectoryPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
 					throw new InvalidOperationException("Ungültiger Dateiname des Textbausteins: " + selectedTextBlock.FileName);
 
+				response.EnsureSuccessStatusCode();
 				Directory.CreateDirectory(directoryPath);
 				var filePath = Path.Combine(directoryPath, Path.GetRandomFileName() + ".docx");
 
-				var contentStream = response.Content.ReadAsStreamAsync().Result;
+				using var contentStream = response.Content.ReadAsStreamAsync().Result;
 				using (FileStream fileStream = new FileStream(filePath, FileMode.CreateNew, FileAccess.Write))
 				{
 					await contentStream.CopyToAsync(fileStream);

@@ -95,8 +95,10 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 		private void OnLogout(LastLoginData loginData)
 		{
 			documentDefinitionsNavigationControl.Logout -= OnLogout;
+			documentDefinitionsNavigationControl.Dispose();
 			documentDefinitionsNavigationControl = null;
 			textBlockNavigationControl.Logout -= OnLogout;
+			textBlockNavigationControl.Dispose();
 			textBlockNavigationControl = null;
 
 			// logout speichert alles außer dem Passwort
@@ -109,6 +111,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			SaveLastLoginData(logoutLoginData);
 
 			// Token löschen durch neuen HttpClient
+			_dependencies.HttpClient.Dispose();
 			_dependencies.HttpClient = new HttpClient();
 
 			ControlExtensions.Invoke(layoutContent, () => {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ZenreVex.Utilities.WordAddIn.Datamodels;
 using ZenreVex.Utilities.WordAddIn.ExtensionMethods;
 using ZenreVex.Utilities.WordAddIn.Other;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace ZenreVex.Utilities.WordAddIn.Controls
 {
@@ -21,6 +22,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
         private readonly SelectTextBlockPage _selectTextBlockPage;
         private TextBlock CurrentTextBlock { get; set; }
         private string CurrentTextBlockFilePath { get; set; }
+        private Word.Document CurrentDocument { get; set; }
         private EditTextBlockPage _editTextBlockPage;
 
         private Button buttonLogout;
@@ -73,7 +75,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             {
                 ControlExtensions.Invoke(this, () => Enabled = false);
 
-                Globals.ThisAddIn.Application.Documents.Close();
+                CurrentDocument.Close();
                 ToggleNavButtonVisibilities(false);
 
                 ControlExtensions.Invoke(layoutContent, () =>
@@ -82,7 +84,9 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                     layoutContent.Controls.Add(_selectTextBlockPage);
                 });
 
+                _editTextBlockPage.Dispose();
                 _editTextBlockPage = null;
+                CurrentDocument = null;
                 CurrentTextBlock = null;
                 CurrentTextBlockFilePath = null;
             }
@@ -106,7 +110,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
             {
                 ControlExtensions.Invoke(this, () => Enabled = false);
 
-                Globals.ThisAddIn.Application.ActiveDocument.Save();
+                CurrentDocument.Save();
 
                 using (var fileStream = new FileStream(CurrentTextBlockFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
@@ -121,10 +125,10 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                             }
                         }
                     };
-                    var multipartContent = new MultipartFormDataContent();
+                    using var multipartContent = new MultipartFormDataContent();
                     multipartContent.Add(content);
 
-                    var response = await _dependencies.HttpClient.PostAsync($"{_lastLoginData.Url}api/v1/documents/definitions/upload-text-block/{CurrentTextBlock.FileName}", multipartContent);
+                    using var response = await _dependencies.HttpClient.PostAsync($"{_lastLoginData.Url}api/v1/documents/definitions/upload-text-block/{CurrentTextBlock.FileName}", multipartContent);
                     if (response.IsSuccessStatusCode)
                     {
                         MessageBox.Show("Erfolgreich gespeichert", "Textbaustein gespeichert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -151,7 +155,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
                 ControlExtensions.Invoke(this, () => Enabled = false);
                 _editTextBlockPage = new EditTextBlockPage(selectedTextBlock, _lastLoginData, _dependencies);
 
-                Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
+                CurrentDocument = Globals.ThisAddIn.Application.Documents.Open(saveFilePath);
                 ControlExtensions.Invoke(layoutContent, () =>
                 {
                     layoutContent.Controls.Clear();

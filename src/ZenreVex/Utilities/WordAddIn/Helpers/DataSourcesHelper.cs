@@ -69,7 +69,7 @@ namespace ZenreVex.Utilities.WordAddIn.Helpers
                 new DataSourceViewModel("Kosten: Position: Berechnungstext", "./Berechnungstext"),
                 new DataSourceViewModel("Kosten: Position: Rechtsgrundlage", "./Rechtsgrundlage"),
                 new DataSourceViewModel("Kosten: Position: Tarifstellennummer", "./Tarifstellennummer"),
-                new DataSourceViewModel("Kosten: Position: Tarifstellenberschreibung", "./Tarifstellenberschreibung"),
+                new DataSourceViewModel("Kosten: Position: Tarifstellenbeschreibung", "./Tarifstellenbeschreibung"),
                 new DataSourceViewModel("Kosten: Position: Übermittlungsdatum", "./Übermittlungsdatum"),
                 new DataSourceViewModel("Kosten: Position: Nummer", "./Nummer")
             };
