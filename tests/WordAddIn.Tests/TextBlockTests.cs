@@ -107,7 +107,7 @@ namespace WordAddIn.Tests
             File.Copy(Directory.GetFiles(Path.Combine(_dataFolder, "textblocks", "Grussformel.docx")).Single(), other);
             Ui(() => Window.Application.Documents.Open(other));
             Ui(() => Call(_navigation, "OnBackClick", Get<Button>(_navigation, "buttonBack"), EventArgs.Empty));
-            Assert.Equal(1, Window.Application.Documents.Count);
+            Assert.Equal(new[] { other }, Ui(() => Window.Application.Documents.Cast<WordStandIn.WordDocument>().Select(d => d.FullName).ToArray()));
             Ui(() => Window.Application.Documents.Close());
             Assert.Same(_list, Page());
         }
