@@ -77,8 +77,7 @@ namespace ZenreVex.Utilities.WordAddIn.Helpers
 
         private static List<DataSourceViewModel> GetAkteurDataSources(DocumentDefinitionDataSource dataSource)
         {
-            List<DataSourceViewModel> viewModel = new List<DataSourceViewModel>
-            {
+            return new List<DataSourceViewModel> {
                 new DataSourceViewModel("Id", GetModule(dataSource) + "/" + dataSource.Name + "/Id"),
                 new DataSourceViewModel("Person? (Wahrheitswert)", GetModule(dataSource) + "/" + dataSource.Name + "/IstPerson", DataSourceTypeEnum.Condition, typeof(bool)),
                 new DataSourceViewModel("Organisation? (Wahrheitswert)", GetModule(dataSource) + "/" + dataSource.Name + "/IstOrganisation", DataSourceTypeEnum.Condition, typeof(bool)),
@@ -117,7 +116,6 @@ namespace ZenreVex.Utilities.WordAddIn.Helpers
                 new DataSourceViewModel("Anschrift: Wohnungsgeber", "./Wohnungsgeber"),
                 new DataSourceViewModel("ZustellAnschrift", GetModule(dataSource) + "/" + dataSource.Name + "/ZustellAnschrift")
             };
-            return viewModel;
         }
 
         private static List<DataSourceViewModel> GetGrundstueckDataSources(DocumentDefinitionDataSource dataSource)

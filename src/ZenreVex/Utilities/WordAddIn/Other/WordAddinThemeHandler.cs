@@ -48,7 +48,7 @@ namespace ZenreVex.Utilities.WordAddIn.Other
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(_officeCommonKey, false))
             {
-                ThemeId = key == null ? (int) 0 : (int) key.GetValue(_officeThemeValueName, (int) 1);
+                ThemeId = key == null ? 0 : (int) key.GetValue(_officeThemeValueName, 1);
             }
 
             CurrentTheme = SupportedThemes.TryGetValue(ThemeId, out WordTheme currentTheme)
