@@ -27,7 +27,7 @@ namespace WordAddIn.Tests
             WaitFor(() => Names().Length == 3, "the text-block list");
         }
 
-        private ListBox ListBox => Get<ListBox>(_list, "listBoxDocuments");
+        private ListBox ListBox => Get<ListBox>(_list, "listBoxTextBlocks");
 
         private string[] Names() => Ui(() => ListBox.Items.Cast<TextBlock>().Select(block => block.FileName).ToArray());
 

@@ -176,14 +176,14 @@ public partial class DataSourceSelection : UserControl
         {
             if (dataSource.Type == typeof(bool))
             {
-                using var conditonalBoolControl = new ConditionalBoolControl();
+                using var conditionalBoolControl = new ConditionalBoolControl();
 
-                conditonalBoolControl.StartPosition = FormStartPosition.CenterScreen;
-                DialogResult result = conditonalBoolControl.ShowDialog();
+                conditionalBoolControl.StartPosition = FormStartPosition.CenterScreen;
+                DialogResult result = conditionalBoolControl.ShowDialog();
 
                 if (result == DialogResult.OK)
                 {
-                    data += "<Conditional Select=\"" + dataSource.Path + "\" " + (conditonalBoolControl.IsEqual ? "Match=" : "NotMatch=") + (conditonalBoolControl.TrueFalseNull.HasValue ? (conditonalBoolControl.TrueFalseNull.Value ? "\"true\"" : "\"false\"") : "\"null\"") + " /> #>\n\n<# <EndConditional/> #>";
+                    data += "<Conditional Select=\"" + dataSource.Path + "\" " + (conditionalBoolControl.IsEqual ? "Match=" : "NotMatch=") + (conditionalBoolControl.TrueFalseNull.HasValue ? (conditionalBoolControl.TrueFalseNull.Value ? "\"true\"" : "\"false\"") : "\"null\"") + " /> #>\n\n<# <EndConditional/> #>";
                 }
                 else
                 {

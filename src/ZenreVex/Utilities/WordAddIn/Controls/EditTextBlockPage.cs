@@ -64,13 +64,13 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
                 // Unlike the document-template page, the data sources come from the server's
                 // default list, not from the text block itself.
                 HttpResponseMessage dataSourceResponse = await this._dependencies.HttpClient.GetAsync(this._lastLoginData.Url + "api/v1/documents/definitions/default-data-sources");
-                string dataSourceJSON = await dataSourceResponse.Content.ReadAsStringAsync();
+                string dataSourceJson = await dataSourceResponse.Content.ReadAsStringAsync();
 
                 if (!dataSourceResponse.IsSuccessStatusCode) {
                     throw new Exception("Die Anfrage der Standarddatenquellen war nicht erfolgreich.");
                 }
 
-                List<DocumentDefinitionDataSource> dataSources = JsonSerializer.Deserialize<List<DocumentDefinitionDataSource>>(dataSourceJSON, JsonHelper.ApiSerializerOptions);
+                List<DocumentDefinitionDataSource> dataSources = JsonSerializer.Deserialize<List<DocumentDefinitionDataSource>>(dataSourceJson, JsonHelper.ApiSerializerOptions);
 
                 DataSourceSelection dataSourceSelection = new DataSourceSelection(dataSources);
                 TextBlockSelection textBlockSelection   = new TextBlockSelection(textBlocks);

@@ -16,7 +16,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 		private void InitializeComponent()
 		{
 			this.labelTitle = new System.Windows.Forms.Label();
-			this.listBoxDocuments = new System.Windows.Forms.ListBox();
+			this.listBoxTextBlocks = new System.Windows.Forms.ListBox();
 			this.filterBox = new System.Windows.Forms.TextBox();
 			this.SuspendLayout();
 			// 
@@ -30,14 +30,14 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			this.labelTitle.Text = "Auswahl Textbaustein";
 			this.labelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// listBoxDocuments
+			// listBoxTextBlocks
 			// 
-			this.listBoxDocuments.FormattingEnabled = true;
-			this.listBoxDocuments.Location = new System.Drawing.Point(0, 73);
-			this.listBoxDocuments.Name = "listBoxDocuments";
-			this.listBoxDocuments.Size = new System.Drawing.Size(348, 472);
-			this.listBoxDocuments.TabIndex = 10;
-			this.listBoxDocuments.DoubleClick += new System.EventHandler(this.OnDoubleClickTextBlockList);
+			this.listBoxTextBlocks.FormattingEnabled = true;
+			this.listBoxTextBlocks.Location = new System.Drawing.Point(0, 73);
+			this.listBoxTextBlocks.Name = "listBoxTextBlocks";
+			this.listBoxTextBlocks.Size = new System.Drawing.Size(348, 472);
+			this.listBoxTextBlocks.TabIndex = 10;
+			this.listBoxTextBlocks.DoubleClick += new System.EventHandler(this.OnDoubleClickTextBlockList);
 			// 
 			// filterBox
 			// 
@@ -55,7 +55,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;
 			this.Controls.Add(this.filterBox);
-			this.Controls.Add(this.listBoxDocuments);
+			this.Controls.Add(this.listBoxTextBlocks);
 			this.Controls.Add(this.labelTitle);
 			this.Name = "SelectTextBlockPage";
 			this.Size = new System.Drawing.Size(351, 548);
@@ -65,7 +65,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 		}
 
 		private System.Windows.Forms.Label labelTitle;
-		private System.Windows.Forms.ListBox listBoxDocuments;
+		private System.Windows.Forms.ListBox listBoxTextBlocks;
 		private System.Windows.Forms.TextBox filterBox;
 	}
 }

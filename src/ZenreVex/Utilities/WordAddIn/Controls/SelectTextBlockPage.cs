@@ -21,7 +21,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 
 		public delegate void TextBlockSelectedHandler(TextBlock selectedTextBlock, string saveFilePath);
 		public event TextBlockSelectedHandler TextBlockSelected;
-		private List<TextBlock> textBlocks = new List<TextBlock>();
+		private List<TextBlock> _textBlocks = new List<TextBlock>();
 
 		public SelectTextBlockPage(LastLoginData lastLoginData, WordAddinDependencies dependencies)
 		{
@@ -40,15 +40,15 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				response.EnsureSuccessStatusCode();
 				var content = await response.Content.ReadAsStringAsync();
 
-				textBlocks = JsonSerializer.Deserialize<List<TextBlock>>(content, JsonHelper.ApiSerializerOptions);
-				textBlocks = textBlocks.OrderBy(def => def.FileName).ToList();
+				_textBlocks = JsonSerializer.Deserialize<List<TextBlock>>(content, JsonHelper.ApiSerializerOptions);
+				_textBlocks = _textBlocks.OrderBy(block => block.FileName).ToList();
 
 				// set values for data bind
-				ControlExtensions.Invoke(listBoxDocuments, delegate (ListBox lb)
+				ControlExtensions.Invoke(listBoxTextBlocks, delegate (ListBox lb)
 				{
 					lb.DisplayMember = nameof(TextBlock.FileName);
 					lb.Items.Clear();
-					lb.Items.AddRange(textBlocks.ToArray());
+					lb.Items.AddRange(_textBlocks.ToArray());
 				});
 			}
 			catch (Exception ex)
@@ -113,11 +113,11 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 				return;
 
 			var filter = filterBox.Text == _filterPlaceholder ? "" : filterBox.Text.ToLower();
-			var filteredDefinitions = !string.IsNullOrWhiteSpace(filter) ? textBlocks.Where(def => def.FileName.ToLower().Contains(filter)) : textBlocks;
+			var filteredTextBlocks = !string.IsNullOrWhiteSpace(filter) ? _textBlocks.Where(block => block.FileName.ToLower().Contains(filter)) : _textBlocks;
 
-			ControlExtensions.Invoke(listBoxDocuments, (ListBox listBox) => {
+			ControlExtensions.Invoke(listBoxTextBlocks, (ListBox listBox) => {
 				listBox.Items.Clear();
-				listBox.Items.AddRange(filteredDefinitions.ToArray());
+				listBox.Items.AddRange(filteredTextBlocks.ToArray());
 			});
 		}
 
