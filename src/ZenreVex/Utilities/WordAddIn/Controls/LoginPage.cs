@@ -84,8 +84,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls {
                 catch {
                     // Any failure replaces the shared HttpClient with one on a new handler that
                     // lacks the restored cookie.
-                    HttpClientHandler handler = new HttpClientHandler();
-                    this._dependencies.HttpClient = new HttpClient(handler);
+                    this._dependencies.HttpClient = new HttpClient(new HttpClientHandler());
                 }
             }
             else {

@@ -60,8 +60,7 @@ namespace ZenreVex.Utilities.WordAddIn.Controls
 			try
 			{
 				var httpClientHandler = new HttpClientHandler();
-				var httpClient = new HttpClient(httpClientHandler);
-				_dependencies.HttpClient = httpClient;
+				_dependencies.HttpClient = new HttpClient(httpClientHandler);
 
 				var loginData = LoadLastLoginData();
 
