@@ -26,18 +26,21 @@ namespace WordAddIn.Tests
             WaitFor(() => Names().Length == 3, "the template list");
         }
 
-        private string[] Names() => Ui(() => Get<ListBox>(_list, "listBoxDocuments").Items.Cast<DocumentDefinition>().Select(d => d.Name).ToArray());
+        private ListBox ListBox => Get<ListBox>(_list, "listBoxDocuments");
+
+        private string[] Names() => Ui(() => ListBox.Items.Cast<DocumentDefinition>().Select(d => d.Name).ToArray());
 
         private Control Page() => Ui(() => Get<FlowLayoutPanel>(_navigation, "layoutContent").Controls[0]);
 
+        private void DoubleClick(DocumentDefinition definition) => Begin(() =>
+        {
+            ListBox.SelectedItem = definition;
+            return Call(_list, "OnDoubleClickDocumentDefinitionList", ListBox, EventArgs.Empty);
+        });
+
         private EditDocumentDefinitionPage Open(string name)
         {
-            Ui(() =>
-            {
-                var listBox = Get<ListBox>(_list, "listBoxDocuments");
-                listBox.SelectedItem = listBox.Items.Cast<DocumentDefinition>().Single(d => d.Name == name);
-                Call(_list, "OnDoubleClickDocumentDefinitionList", listBox, EventArgs.Empty);
-            });
+            DoubleClick(Ui(() => ListBox.Items.Cast<DocumentDefinition>().Single(d => d.Name == name)));
             WaitFor(() => Page() is EditDocumentDefinitionPage page && page.Enabled && Get<FlowLayoutPanel>(page, "layoutSelectionsContent").Controls.Count == 2, "the template page");
             return (EditDocumentDefinitionPage)Page();
         }
@@ -66,12 +69,8 @@ namespace WordAddIn.Tests
         public void Opening_a_template_downloads_it_opens_it_in_Word_and_shows_its_data_sources_and_text_blocks()
         {
             var missing = new DocumentDefinition { Id = 99, Name = "Fehlt" };
-            Begin(() =>
-            {
-                var listBox = Get<ListBox>(_list, "listBoxDocuments");
-                listBox.SelectedIndex = listBox.Items.Add(missing);
-                return Call(_list, "OnDoubleClickDocumentDefinitionList", listBox, EventArgs.Empty);
-            });
+            Ui(() => ListBox.Items.Add(missing));
+            DoubleClick(missing);
             Assert.Contains("Bei der Anfrage des Inhalts der ausgewählten Dokumentenvorlage", Answer(DialogResult.OK));
             Assert.False(Directory.Exists(Path.Combine(_dataFolder, "DocumentTemplates", "99")));
             Assert.Same(_list, Page());
